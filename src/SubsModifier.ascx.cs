@@ -56,10 +56,8 @@ namespace WebApplication1
                 lblError.Text = "";
             }
 
+            // The proxy takes its URL from the web service URL in Settings.
             rs = new ReportingService2006();
-            // The URL is fixed here, so the web service URL in Settings has no effect on this
-            // control.
-            rs.Url = "http://reportserver.example/_vti_bin/ReportServer/ReportService2006.asmx";
             rs.Credentials = System.Net.CredentialCache.DefaultCredentials;
         }
         protected void BtGetSubs_Click(object sender, EventArgs e)
