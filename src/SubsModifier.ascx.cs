@@ -111,14 +111,17 @@ namespace WebApplication1
                     tbSchXML.Value = matchData;
 
                     tbDesc.Text = descr;
+                    // Parameter controls left from an earlier lookup or rebuilt by Page_Init are
+                    // dropped, so only this lookup's values are shown and listed.
+                    pSubsPar.Controls.Clear();
                     if (Parameters != null)
                     {
                         foreach (ParameterValue param in Parameters)
                         {
                             found = false;
-                            // Count > 1 means a pair from an earlier lookup or from Page_Init
-                            // already exists; a second value for a name is appended with a comma,
-                            // e.g. "A" then "B" gives "A,B".
+                            // Count > 1 means a pair from an earlier value of this lookup
+                            // exists; a second value for a name is appended with a comma, e.g.
+                            // "A" then "B" gives "A,B".
                             if (pSubsPar.Controls.Count > 1)
                             {
                                 foreach (Control c in pSubsPar.Controls)
