@@ -52,7 +52,7 @@ namespace WebApplication1.Tests
         {
             foreach (Match input in Regex.Matches(Page, "<input [^>]*>"))
                 if (input.Value.Contains("name=\"SubsModifier1$" + name + "\""))
-                    return Decode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+                    return Attribute(input.Value, "value");
             Match area = Regex.Match(Page, "<textarea name=\"SubsModifier1\\$" + name + "\"[^>]*>([^<]*)</textarea>");
             return area.Success ? Decode(area.Groups[1].Value).TrimStart('\r', '\n') : null;
         }
@@ -63,7 +63,7 @@ namespace WebApplication1.Tests
         {
             var form = new System.Collections.Generic.Dictionary<string, string>();
             foreach (Match input in Regex.Matches(Page, "<input type=\"(?:text|hidden)\"[^>]*>"))
-                form[Decode(Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value)] = Decode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value);
+                form[Attribute(input.Value, "name")] = Attribute(input.Value, "value");
             form["SubsModifier1$tbSchXML"] = Field("tbSchXML");
             foreach (var edit in edits)
                 form["SubsModifier1$" + edit.Name] = edit.Value;
@@ -72,6 +72,8 @@ namespace WebApplication1.Tests
             answer.EnsureSuccessStatusCode();
             Page = await answer.Content.ReadAsStringAsync();
         }
+
+        static string Attribute(string tag, string name) => Decode(Regex.Match(tag, name + "=\"([^\"]*)\"").Groups[1].Value);
 
         static string Decode(string html) => WebUtility.HtmlDecode(html);
     }
