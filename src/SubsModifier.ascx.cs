@@ -72,15 +72,15 @@ namespace WebApplication1
             String matchData;
             
             lblError.Text = "";
-            String Desc;
+            String owner;
             bool found = false;
             ArrayList ParListCopy = new ArrayList();
             try
             {
                 // The out Parameters array holds one entry per value, so a multi-value parameter
                 // appears once for each of its values.
-                Desc = rs.GetSubscriptionProperties(this.tbEnterSubsID.Text.Trim(), out extSettings, out descr, out active, out stat, out eventType, out matchData, out Parameters);
-                if (Desc != null)
+                owner = rs.GetSubscriptionProperties(this.tbEnterSubsID.Text.Trim(), out extSettings, out descr, out active, out stat, out eventType, out matchData, out Parameters);
+                if (owner != null)
                 {
                     Refs = extSettings.ParameterValues;
                     if (Refs != null)
@@ -182,14 +182,14 @@ namespace WebApplication1
             String matchData;
 
             lblError.Text = "";
-            String Desc;
+            String owner;
             int paramCount = 0;
             try
             {
                 // The subscription is read again so that extSettings keeps the settings this form
                 // does not show and they are written back unchanged.
-                Desc = rs.GetSubscriptionProperties(this.tbEnterSubsID.Text.Trim(), out extSettings, out descr, out active, out stat, out eventType, out matchData, out Parameters);
-                if (Desc != null)
+                owner = rs.GetSubscriptionProperties(this.tbEnterSubsID.Text.Trim(), out extSettings, out descr, out active, out stat, out eventType, out matchData, out Parameters);
+                if (owner != null)
                 {
                     Refs = extSettings.ParameterValues;
                     if (Refs != null)
