@@ -198,9 +198,9 @@ namespace WebApplication1
                         {
                             ParameterValue pV = (ParameterValue)Ref;
                             if (pV.Name.Equals("TO"))
-                                (pV.Value) = tbTO.Text ;
+                                pV.Value = tbTO.Text;
                             if (pV.Name.Equals("CC"))
-                                (pV.Value) = tbCC.Text;
+                                pV.Value = tbCC.Text;
                             if (pV.Name.Equals("BCC"))
                                 pV.Value = tbBCC.Text;
                             if (pV.Name.Equals("ReplyTo"))
