@@ -222,7 +222,6 @@ namespace WebApplication1
                     {
                         if(c.ID.StartsWith("tb"))
                         {
-                            String prName =  c.ID.Substring(2);
                             // An empty box still splits into one empty string, so each parameter
                             // sends at least one value.
                             string[] vals = ((TextBox)c).Text.Split(',');
